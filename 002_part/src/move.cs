@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class move : MonoBehaviour {
+
+
+    public bool x;
+    public bool y;
+    public bool z;
+    public float speed;
+
+    // Use this for initialization
+    void Start () {
+	
+	// Runs once at start; only the first true flag applies, x before y before z. Distance is speed
+	// times the first frame's delta time.
+	if (x){
+		gameObject.transform.Translate (speed * Time.deltaTime, 0f, 0f);
+	}else if (y){
+		gameObject.transform.Translate (0f, speed * Time.deltaTime, 0f);
+	}else if (z){
+		gameObject.transform.Translate (0f, 0f, speed * Time.deltaTime);
+	}
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

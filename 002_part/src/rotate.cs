@@ -1,0 +1,19 @@
+using UnityEngine;
+
+
+
+public class rotate : MonoBehaviour {
+	public GameObject gun;
+
+	// Use this for initialization
+	void Start () {
+		// Turns the gun once, by the frame's delta time in degrees, about its own up axis.
+		gun.transform. Rotate(0f, Time.deltaTime, 0f, Space.Self);
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
