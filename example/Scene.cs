@@ -5,6 +5,8 @@ using UnityEngine;
 public static class Scene
 {
 	public const float Step = 0.1f;
+	/// <summary>The screen point of a gun scene's "TrigrButton".</summary>
+	public static readonly Vector3 TriggerPoint = new Vector3(700, 400, 0);
 
 	public static GameObject Make(string name, float x = 0, float y = 0, float z = 0)
 	{
@@ -86,7 +88,6 @@ public static class Scene
 public class GunScene<TTrigger, TMagazine, TSlide>
 	where TTrigger : MonoBehaviour, new() where TMagazine : MonoBehaviour, new() where TSlide : MonoBehaviour, new()
 {
-	public static readonly Vector3 TriggerPoint = new Vector3(700, 400, 0);
 	public readonly TTrigger Trigger;
 	public readonly TMagazine Magazine;
 	public readonly TSlide Slide;
@@ -94,7 +95,7 @@ public class GunScene<TTrigger, TMagazine, TSlide>
 	public GunScene(string tag = "Pistol")
 	{
 		Scene.SideCamera();
-		Scene.Make("TrigrButton", TriggerPoint.x, TriggerPoint.y).AddComponent<BoxCollider2D>().size = new Vector2(100, 100);
+		Scene.Make("TrigrButton", Scene.TriggerPoint.x, Scene.TriggerPoint.y).AddComponent<BoxCollider2D>().size = new Vector2(100, 100);
 		var gun = Scene.Make("Gun");
 		gun.tag = tag;
 		Trigger = gun.AddComponent<TTrigger>();
@@ -126,5 +127,5 @@ public class GunScene<TTrigger, TMagazine, TSlide>
 	public void InsertMagazine() => Scene.Drag(Magazine.gameObject, 0, 110);
 	/// <summary>A full pull: the slide passes its end at z 3.5.</summary>
 	public void PullSlide() => Scene.Drag(Slide.gameObject, 100, 0);
-	public void TapTrigger() => Scene.Tap(TriggerPoint);
+	public void TapTrigger() => Scene.Tap(Scene.TriggerPoint);
 }

@@ -64,7 +64,7 @@ public class PistolTests : EngineTest
 	{
 		var pistol = LoadedPistol("pistol");
 		Host.SetMouseButton(0, true);
-		Input.mousePosition = Pistol.TriggerPoint;
+		Input.mousePosition = Scene.TriggerPoint;
 		Host.Frame(0.1f);
 		Host.SetMouseButton(0, false);
 		Host.Frame(0.05f);
@@ -80,7 +80,7 @@ public class PistolTests : EngineTest
 		Scene.Frames(1);
 		pistol.InsertMagazine();
 		Scene.Frames(3);
-		Scene.Press(Pistol.TriggerPoint, true);
+		Scene.Press(Scene.TriggerPoint, true);
 		Assert.Equal(0, pistol.Trigger.a);
 		Assert.Null(Host.LastPlayed(pistol.Trigger.trig));
 		Assert.True(Playing(pistol.Trigger.trg_click));
@@ -117,13 +117,13 @@ public class PistolTests : EngineTest
 		var uzi = LoadedPistol("Uzi", "Untagged");
 		Scene.Frames(1);
 		int loaded = uzi.Trigger.a;
-		Scene.Press(Pistol.TriggerPoint, true);
+		Scene.Press(Scene.TriggerPoint, true);
 		Scene.Frames(9);
 		Assert.InRange(uzi.Trigger.a - loaded, 4, 5);
-		Scene.Press(Pistol.TriggerPoint, false);
+		Scene.Press(Scene.TriggerPoint, false);
 
 		var pistol = LoadedPistol("pistol");
-		Scene.Press(Pistol.TriggerPoint, true);
+		Scene.Press(Scene.TriggerPoint, true);
 		Scene.Frames(9);
 		Assert.Equal(2, pistol.Trigger.a);
 	}
@@ -144,9 +144,9 @@ public class OtherGunTests : EngineTest
 		gun.PullSlide();
 		Assert.True(gun.Slide.lodr);
 		Assert.Equal(1, gun.Trigger.a);
-		Scene.Press(GunScene<GunTrigger, PistolMagzine, PistolMouseDrag1>.TriggerPoint, true);
+		Scene.Press(Scene.TriggerPoint, true);
 		Assert.True(gun.Trigger.FireEffect.activeSelf);
-		Scene.Press(GunScene<GunTrigger, PistolMagzine, PistolMouseDrag1>.TriggerPoint, false);
+		Scene.Press(Scene.TriggerPoint, false);
 		Assert.False(gun.Trigger.FireEffect.activeSelf);
 		Scene.Frames(1);
 		for (int tap = 0; tap < 5; tap++)
@@ -186,7 +186,7 @@ public class OtherGunTests : EngineTest
 		rifle.PullSlide();
 		Scene.Press(new Vector3(100, 100, 0), true);
 		Assert.Contains("NullReferenceException", Host.Log.Last());
-		Scene.Press(GunScene<ForPistolTrigger, Pistolmagzndrg, PistolMouseDrag>.TriggerPoint, true);
+		Scene.Press(Scene.TriggerPoint, true);
 		Scene.Frames(9);
 		Assert.InRange(rifle.Trigger.a, -17, -16);
 	}
@@ -303,7 +303,7 @@ public class OtherGunTests : EngineTest
 		var second = Wire(pistol, Scene.Make("Touches2").AddComponent<TouchesStart2>());
 		Scene.Frames(1);
 		Host.SetTouches(new Touch { phase = TouchPhase.Began, position = new Vector2(700, 90) });
-		Scene.Press(Pistol.TriggerPoint, true);
+		Scene.Press(Scene.TriggerPoint, true);
 		Scene.Frames(6);
 		Assert.Equal(7, first.a);
 		Assert.Equal(7, second.a);
