@@ -309,9 +309,18 @@ public class OtherGunTests : EngineTest
 		Assert.Equal(7, second.a);
 		Assert.True(second.reload.activeSelf);
 		Assert.InRange(touch.a, 1, 6);
-		Scene.Frames(30);
-		Assert.Equal(7, touch.a);
-		Assert.True(touch.reload.activeSelf);
+		// One-frame taps 0.3 s apart: TouchScript counts time every frame, so each fires, and at 7
+		// only the tap more than 0.49 s after the last shot shows the prompt.
+		for (int tap = touch.a + 1; tap <= 9; tap++)
+		{
+			Host.SetTouches();
+			Scene.Press(Scene.TriggerPoint, false);
+			Scene.Frames(1);
+			Host.SetTouches(new Touch { phase = TouchPhase.Began });
+			Scene.Press(Scene.TriggerPoint, true);
+			Assert.Equal(tap < 7 ? tap : 7, touch.a);
+			Assert.Equal(tap == 9, touch.reload.activeSelf);
+		}
 	}
 
 	static T Wire<T>(Pistol pistol, T script) where T : MonoBehaviour

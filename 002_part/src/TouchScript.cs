@@ -53,6 +53,7 @@ public class TouchScript : MonoBehaviour
 	}
     void Update()
     {
+		DelayTime += Time.deltaTime;
 		int touchCount = Input.touchCount;
 		if (touchCount > 0)
 		{
@@ -63,9 +64,6 @@ public class TouchScript : MonoBehaviour
 				switch (tch.phase)
 				{
 				case TouchPhase.Began:
-					// DelayTime only grows on frames where a touch begins, so the 0.2 and 0.49
-					// thresholds count touch frames rather than real time.
-					DelayTime += Time.deltaTime;
 					if(Input.GetMouseButton(0))
 					{
 						RaycastHit2D hit =  Physics2D.Raycast(Input.mousePosition, Vector2.zero, 100f);
