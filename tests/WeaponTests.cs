@@ -175,7 +175,7 @@ public class OtherGunTests : EngineTest
 	}
 
 	[Fact]
-	public void RifleHeldFiresRepeatedlyAndAClickOnNothingIsLoggedAsTheEngineDoes()
+	public void RifleHeldFiresRepeatedlyAndAClickOnNothingFiresNothing()
 	{
 		Application.LoadLevel("AK-47");
 		var rifle = new GunScene<ForPistolTrigger, Pistolmagzndrg, PistolMouseDrag>("Untagged");
@@ -184,8 +184,10 @@ public class OtherGunTests : EngineTest
 		rifle.Trigger.MagzinDown();
 		Assert.Equal(-21, rifle.Trigger.a);
 		rifle.PullSlide();
+		int logged = Host.Log.Count;
 		Scene.Press(new Vector3(100, 100, 0), true);
-		Assert.Contains("NullReferenceException", Host.Log.Last());
+		Assert.DoesNotContain(Host.Log.Skip(logged), line => line.Contains("Exception"));
+		Assert.Equal(-21, rifle.Trigger.a);
 		Scene.Press(Scene.TriggerPoint, true);
 		Scene.Frames(9);
 		Assert.InRange(rifle.Trigger.a, -17, -16);
@@ -302,12 +304,21 @@ public class OtherGunTests : EngineTest
 		var first = Wire(pistol, Scene.Make("Touches").AddComponent<TouchesStart>());
 		var second = Wire(pistol, Scene.Make("Touches2").AddComponent<TouchesStart2>());
 		Scene.Frames(1);
-		Host.SetTouches(new Touch { phase = TouchPhase.Began, position = new Vector2(700, 90) });
+		// A held finger fires TouchesStart and TouchesStart2 once; each lift and touch again fires one more.
+		var onTrigger = new Touch { phase = TouchPhase.Began, position = new Vector2(700, 90) };
+		for (int tap = 1; tap <= 7; tap++)
+		{
+			Host.SetTouches(onTrigger);
+			Scene.Frames(3);
+			Assert.Equal(tap, first.a);
+			Assert.Equal(tap, second.a);
+			Host.SetTouches();
+			Scene.Frames(1);
+		}
+		Assert.True(second.reload.activeSelf);
+		Host.SetTouches(onTrigger);
 		Scene.Press(Scene.TriggerPoint, true);
 		Scene.Frames(6);
-		Assert.Equal(7, first.a);
-		Assert.Equal(7, second.a);
-		Assert.True(second.reload.activeSelf);
 		Assert.InRange(touch.a, 1, 6);
 		// One-frame taps 0.3 s apart: TouchScript counts time every frame, so each fires, and at 7
 		// only the tap more than 0.49 s after the last shot shows the prompt.
@@ -336,8 +347,7 @@ public class OtherGunTests : EngineTest
 		var pistol = new Pistol();
 		Scene.Make("Touch").AddComponent<TouchToMouse>();
 		Scene.Frames(1);
-		Input.mousePosition = new Vector3(400, 40, 0);
-		Host.SetTouches(new Touch { phase = TouchPhase.Began });
+		Host.SetTouches(new Touch { phase = TouchPhase.Began, position = new Vector2(400, 40) });
 		Scene.Frames(1);
 		Input.mousePosition = new Vector3(400, 150, 0);
 		pistol.Magazine.gameObject.SendMessage("OnMouseDrag");
@@ -380,7 +390,7 @@ public class EffectTests : EngineTest
 	}
 
 	[Fact]
-	public void PitchMovesWithinTheRangeAndMoveAndRotateStepOnce()
+	public void PitchMovesWithinTheRangeAndMoveAndRotateStepEachFrame()
 	{
 		var sound = Scene.Make("Sound");
 		sound.AddComponent<AudioSource>();
@@ -396,9 +406,9 @@ public class EffectTests : EngineTest
 		Scene.Frames(1);
 		Assert.InRange(sound.GetComponent<AudioSource>().pitch, 0.9f, 1.1f);
 		Assert.InRange(sound2.GetComponent<AudioSource>().pitch, 0.9f, 1.1f);
-		Assert.Equal(5, mover.transform.position.y, 3);
+		Assert.Equal(6, mover.transform.position.y, 3);
 		Assert.Equal(0, mover.transform.position.x);
 		var forward = gun.transform.rotation * new Vector3(0, 0, 1);
-		Assert.Equal(System.Math.Sin(0.5 * System.Math.PI / 180), forward.x, 4);
+		Assert.Equal(System.Math.Sin(0.6 * System.Math.PI / 180), forward.x, 4);
 	}
 }

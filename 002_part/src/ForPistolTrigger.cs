@@ -72,7 +72,8 @@ public class ForPistolTrigger : MonoBehaviour
 				// A shot needs all of these: a click on the object named "TrigrButton", the
 				// trigger released, a magazine in, fewer than 7 shots counted and the slide
 				// pulled.
-				if(Physics2D.Raycast(Input.mousePosition,Vector2.zero,100).transform.name=="TrigrButton" && tig==false && magsin==true && a<7 && mouseDrag.lodr==true && DelayTime >0.2)
+				RaycastHit2D hit = Physics2D.Raycast(Input.mousePosition,Vector2.zero,100);
+				if(hit.transform != null && hit.transform.name=="TrigrButton" && tig==false && magsin==true && a<7 && mouseDrag.lodr==true && DelayTime >0.2)
 				{
 					
 					if(Input.GetMouseButtonDown(0) )
@@ -123,7 +124,8 @@ public class ForPistolTrigger : MonoBehaviour
 		else
 		if(Input.GetMouseButton(0))
 		{
-			if(Physics2D.Raycast(Input.mousePosition,Vector2.zero,100).transform.name=="TrigrButton" && tig==false && magsin==true && a<7 && mouseDrag.lodr==true && DelayTime >0.2)
+			RaycastHit2D hit = Physics2D.Raycast(Input.mousePosition,Vector2.zero,100);
+			if(hit.transform != null && hit.transform.name=="TrigrButton" && tig==false && magsin==true && a<7 && mouseDrag.lodr==true && DelayTime >0.2)
 			{
 				
 				if(Input.GetMouseButtonDown(0) )

@@ -62,8 +62,8 @@ public class TouchesStart : MonoBehaviour {
 				{
 					Debug.Log ("vbbb");
 
-					// Holding a finger on the button fires on every frame while the conditions
-					// hold, since no touch phase or delay is checked.
+					// A touch fires once; tig stays set until no finger is down. No touch phase
+					// or delay is checked.
 					if(!tig && magsin && a<7 && mouseDrag.lodr  )
 					{
 						
@@ -74,7 +74,6 @@ public class TouchesStart : MonoBehaviour {
 						{mouseDrag.lodr = false;}
 						tig = true;
 					}
-					tig = false;
 					
 					// Checked every frame at a == 7, so the click and reload prompt repeat while
 					// the finger stays on the button.
@@ -85,5 +84,9 @@ public class TouchesStart : MonoBehaviour {
 				}
 			}
 		} //End touch count
+		else
+		{
+			tig = false;
+		}
 	}
 }

@@ -72,7 +72,6 @@ public class TouchesStart2 : MonoBehaviour {
 						{mouseDrag.lodr = false;}
 						tig = true;
 					}
-					tig = false;
 					
 					if(a == 7){
 						trg_click.GetComponent<AudioSource>().PlayOneShot(click);
@@ -81,5 +80,9 @@ public class TouchesStart2 : MonoBehaviour {
 				}
 			}
 		} //End touch count
+		else
+		{
+			tig = false;
+		}
 	}
 }

@@ -41,9 +41,8 @@ public class bombDrag : MonoBehaviour {
 		Vector3 cursorPosition =Camera.main.ScreenToWorldPoint(cursorPoint) + offset;
 		this.transform.position = cursorPosition;
 		
-		// && is checked before ||, so y at 0 or below opens the pin even when Fb.b is false; this
-		// runs on every drag frame that meets the condition.
-		if(Fb.b && gameObject.transform.position.y >=maxposition || gameObject.transform.position.y<=0)
+		// Runs on every drag frame that meets the condition.
+		if(Fb.b && (gameObject.transform.position.y >=maxposition || gameObject.transform.position.y<=0))
 		{
 			Debug.Log("pin");
 			Fb.OpenPin();

@@ -11,8 +11,13 @@ public class move : MonoBehaviour {
     // Use this for initialization
     void Start () {
 	
-	// Runs once at start; only the first true flag applies, x before y before z. Distance is speed
-	// times the first frame's delta time.
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	// Runs every frame; only the first true flag applies, x before y before z. Distance is speed
+	// times the frame's delta time.
 	if (x){
 		gameObject.transform.Translate (speed * Time.deltaTime, 0f, 0f);
 	}else if (y){
@@ -21,10 +26,5 @@ public class move : MonoBehaviour {
 		gameObject.transform.Translate (0f, 0f, speed * Time.deltaTime);
 	}
 
-	}
-	
-	// Update is called once per frame
-	void Update () {
-	
 	}
 }

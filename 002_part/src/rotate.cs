@@ -7,13 +7,12 @@ public class rotate : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Turns the gun once, by the frame's delta time in degrees, about its own up axis.
-		gun.transform. Rotate(0f, Time.deltaTime, 0f, Space.Self);
 
 	}
 	
 	// Update is called once per frame
 	void Update () {
-	
+		// Turns the gun by the frame's delta time in degrees, about its own up axis.
+		gun.transform. Rotate(0f, Time.deltaTime, 0f, Space.Self);
 	}
 }
