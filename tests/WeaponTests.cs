@@ -168,6 +168,9 @@ public class OtherGunTests : EngineTest
 		gun.PullSlide();
 		Assert.True(gun.Slide.lodr);
 		Assert.Equal(0, gun.Trigger.a);
+		int logged = Host.Log.Count;
+		Scene.Tap(new Vector3(100, 100, 0));
+		Assert.DoesNotContain(Host.Log.Skip(logged), line => line.Contains("Exception"));
 		for (int tap = 0; tap < 7; tap++)
 			gun.TapTrigger();
 		Assert.Equal(7, gun.Trigger.a);
