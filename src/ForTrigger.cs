@@ -68,8 +68,8 @@ public class ForTrigger: MonoBehaviour
 		if(Input.GetMouseButtonDown(0))
 		{
 			// A zero direction makes this test only the point under the pointer.
-			RaycastHit2D hit2 = Physics2D.Raycast(Input.mousePosition,Vector2.zero,100);
-			if(hit2.transform != null && hit2.transform.name == "TrigrButton")
+			RaycastHit2D hit = Physics2D.Raycast(Input.mousePosition,Vector2.zero,100);
+			if(hit.transform != null && hit.transform.name == "TrigrButton")
 			{
 				
 				if((!tig && magsin && a<7)&&(mouseDrag.lodr == true)&&(DelayTime>0.2))
@@ -124,9 +124,9 @@ public class ForTrigger: MonoBehaviour
 		else if(Input.GetMouseButton(0))
 		{
 		
-		RaycastHit2D hit3 = Physics2D.Raycast(Input.mousePosition, Vector2.zero ,100);
+		RaycastHit2D hit = Physics2D.Raycast(Input.mousePosition, Vector2.zero ,100);
 		
-		if(hit3.transform != null && hit3.transform.name == "TrigrButton")
+		if(hit.transform != null && hit.transform.name == "TrigrButton")
 			{
 				// Holding fires at most once per 0.2 s, about 5 shots a second.
 				if((!tig && magsin && a<7)&&(mouseDrag.lodr == true)&&(DelayTime>0.2))

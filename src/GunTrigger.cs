@@ -58,8 +58,6 @@ public class GunTrigger: MonoBehaviour
 		if(Input.GetMouseButtonDown(0))
 		{
 			
-			Vector2 rata1 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			
 			if(hit.collider != null)
 			{
 				

@@ -13,7 +13,7 @@ public class PistolShoot : MonoBehaviour {
 	{
 		if(Input.GetMouseButtonDown(0) )
 		{
-			Transform newEffect = (Transform)Instantiate(m_Effect,m_EffectPoint.position,m_EffectPoint.rotation);
+			Instantiate(m_Effect,m_EffectPoint.position,m_EffectPoint.rotation);
 			
 		}
 	}
