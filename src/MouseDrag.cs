@@ -149,7 +149,7 @@ public class MouseDrag : MonoBehaviour {
 
 				if(Application.loadedLevelName == "pistol")
 				{
-					if(FT.a>-0 && FT.magsin && FT.a < 7){
+					if(FT.a>0 && FT.magsin && FT.a < 7){
 						bul.GetComponent<Animation>().Play("MagBull");
 						yield return new WaitForSeconds (.2f);
 						BulletFallSound.GetComponent<AudioSource>().PlayOneShot(BulletSound);
